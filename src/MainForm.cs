@@ -39,28 +39,28 @@ namespace EAS.App
                 AppSetting appSetting = new AppSetting(path);
 
                 // The query starts with "?", so appSetting.Url should carry no query of its own.
-                string MacAddress = string.Empty;
+                string query = string.Empty;
 
                 //计算机信息
-                MacAddress += string.Format("?MacAddress={0}", info.MacAddress);
+                query += string.Format("?MacAddress={0}", info.MacAddress);
 
-                MacAddress += string.Format("&DiskCode={0}", info.DiskCode);
+                query += string.Format("&DiskCode={0}", info.DiskCode);
 
-                MacAddress += string.Format("&CpuId={0}", info.CpuId);
+                query += string.Format("&CpuId={0}", info.CpuId);
 
-                MacAddress += string.Format("&RouteMacAddress={0}", info.RouteMacAddress);
+                query += string.Format("&RouteMacAddress={0}", info.RouteMacAddress);
 
                 //标记
                 string flag = Uitl.MD5(Uitl.MD5(info.MacAddress + info.DiskCode)).ToUpper();
                 // Flag is derived only from MacAddress and DiskCode, joined in that order and
                 // hashed twice, so changing either value or the order changes it.
-                MacAddress += string.Format("&Flag={0}", flag);
+                query += string.Format("&Flag={0}", flag);
 
                 //设置客户编号
-                MacAddress += string.Format("&CustomerNumber={0}", appSetting.CustomerNumber);
+                query += string.Format("&CustomerNumber={0}", appSetting.CustomerNumber);
 
                 //加载URL
-                myBrowser.StartUrl = appSetting.Url + MacAddress;
+                myBrowser.StartUrl = appSetting.Url + query;
 
                 //标题
                 this.Text = appSetting.AppName;
